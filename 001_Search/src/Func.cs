@@ -8,7 +8,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 
-namespace Search
+namespace Search.Func
 {
     public class Func
     {

@@ -106,31 +106,35 @@ namespace Search
         }
 
         /*获取侵权内容*/
-        public static List<string> get_del_question()
+        // The property's getter is get_del_question; callers read LibConst.del_question.
+        public static List<string> del_question
         {
-            string keys = "del_404";
-            List<string> res = new List<string>();
-            if (HttpContext.Current.Cache[keys] == null)
+            get
             {
-                XmlDocument xml = new XmlDocument();
-                // With no resolver, external DTDs and entities are not fetched while loading.
-                xml.XmlResolver = null;
-                xml.Load(HttpContext.Current.Server.MapPath("~/App_Data/del.xml"));
-                // Each /questions/q element's text becomes one entry, in document order.
-                XmlNodeList nols = xml.SelectNodes("/questions/q");
-                foreach(XmlNode nd in nols)
+                string keys = "del_404";
+                List<string> res = new List<string>();
+                if (HttpContext.Current.Cache[keys] == null)
                 {
-                    res.Add(DotNet.Lib.GetString(nd.InnerText));
+                    XmlDocument xml = new XmlDocument();
+                    // With no resolver, external DTDs and entities are not fetched while loading.
+                    xml.XmlResolver = null;
+                    xml.Load(HttpContext.Current.Server.MapPath("~/App_Data/del.xml"));
+                    // Each /questions/q element's text becomes one entry, in document order.
+                    XmlNodeList nols = xml.SelectNodes("/questions/q");
+                    foreach(XmlNode nd in nols)
+                    {
+                        res.Add(DotNet.Lib.GetString(nd.InnerText));
+                    }
+
+                    HttpContext.Current.Cache.Insert(keys, res, null, DateTime.Now.AddDays(DotNet.Lib.GetInt(ConfigurationManager.AppSettings["cachetime"])), TimeSpan.Zero);
+
                 }
-
-                HttpContext.Current.Cache.Insert(keys, res, null, DateTime.Now.AddDays(DotNet.Lib.GetInt(ConfigurationManager.AppSettings["cachetime"])), TimeSpan.Zero);
-
+                else
+                {
+                    res = HttpContext.Current.Cache[keys] as List<string>;
+                }
+                return res;
             }
-            else
-            {
-                res = HttpContext.Current.Cache[keys] as List<string>;
-            }
-            return res;
         }
 
 

@@ -88,8 +88,8 @@ namespace Search.S115
 					.ToString();
 					_r.linkdate=Regex.Match(_m,"(?<=class=\"s2\">).*?(?=</cite>)")
 					.ToString();
-					//is_filter_key 检索是否过滤? 标题、摘要
-					if(!Func.Func.is_filter_key(_r.title) && !Func.Func.is_filter_key(_r.description))
+					//is_filter_key 检索是否过滤? 标题、摘要; is_filter_url 链接
+					if(!Func.Func.is_filter_key(_r.title) && !Func.Func.is_filter_key(_r.description) && !Func.Func.is_filter_url(_r.url))
 					{
 						_ret.Add(_r);
 					}

@@ -1,35 +1,29 @@
 using System;
 using System.Data;
-using System.Collections.Generic;
+using System.Text;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
+using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using System.Web.UI.HtmlControls;
-using Search.Baidu;
-using DotNet;
-using Wuqi.Webdiyer;
-using System.Text;
+using System.Collections.Generic;
+using Search;
 using System.Text.RegularExpressions;
+using DotNet;
 
 namespace Search.Web
 {
-    public class baidu : System.Web.UI.Page
+    /// <summary>
+    /// 百度搜索
+    /// </summary>
+    public partial class baidu : System.Web.UI.Page
     {
-        protected Repeater rp_list;
-        protected AspNetPager aspnetpage;
-        protected Repeater rp_key1;
-        protected Repeater rp_key2;
-
-        #region 页面变量
         protected string rescount = "";
         protected string wd = "";
         protected string ewd = "";
-        protected string key = "";
-        protected string description = "";
-        #endregion
-
+        protected string key = "";//全部关键词
+        protected string description = "";//描述
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
@@ -37,69 +31,72 @@ namespace Search.Web
             }
         }
 
+
         private void bind()
         {
-            wd = Server.UrlDecode(Lib.GetString(Request.QueryString["wd"]));
+            this.wd = Server.UrlDecode(DotNet.Lib.GetString(Request.QueryString["wd"]));
             List<string> loucaarr = LibConst.del_question;
             foreach (string wu in loucaarr)
             {
-                wd = wd.Replace(wu, "");
+                this.wd = this.wd.Replace(wu, "");
             }
-            ewd = Server.UrlEncode(wd);
-            int i, num;
-
-            int size = 10;
-            int page = Lib.GetInt(Request.QueryString["page"]);
+            this.ewd = Server.UrlEncode(this.wd);
+            int pagesize = 10;
+            int page = DotNet.Lib.GetInt(Request.QueryString["page"]);
             if (page >= 1)
             {
                 page--;
             }
+            // Here the offset is sent as pn; page=3 becomes 2, giving pn=20.
             int start = page * 10;
-            //==================================
-            //装配对象
-            //==================================
-            IResList res = new ResList("http://www.baidu.com/s?wd=" + LibConst.StringToHexString(wd) + "&pn=" + start);
-            this.rescount = res.GetResCount();
-            //==================================
-            //搜索词分类
-            //==================================
-            List<string> keys = res.GetKeys();
-            //==================================
-            //搜索结果列表
-            //==================================
-            List<Search.Result> list = res.GetList();
-            this.rp_list.DataSource = list;
-            this.rp_list.DataBind();
+            // The term goes through StringToHexString, so the engine receives gb2312 bytes rather
+            // than UTF-8.
+            IResList o = new Search.Baidu.ResList("http://www.baidu.com/s?wd=" + StringToHexString(this.wd) + "&pn=" + start);
 
+            //结果数
+            this.rescount = o.GetResCount();
+            //关键词
+            List<string> keys = o.GetKeys();
 
-            List<string> listkey1 = new List<string>();
-            List<string> listkey2 = new List<string>();
+            List<Result> list = o.GetList();
+            rp_list.DataSource = list;
+            rp_list.DataBind();
+            List<string> key1 = new List<string>();
+            List<string> key2 = new List<string>();
 
-            for (i = 0, num = keys.Count; i < num; i++)
+            int keycount = keys.Count;
+            for (int i = 0; i < keycount; i++)
             {
-                if (i < 4)
+                if (i > 0)
                 {
-                    if (i > 0)
-                    {
-                        this.key += ",";
-                    }
-                    this.key += keys[i];
+                    this.key += ",";
                 }
+                if (i < 8)//获得前8个关键词
+                {
+                    this.key += Server.HtmlEncode(keys[i]);
+                }
+                // The keyword is URL-encoded and then HTML-encoded for the attribute, and
+                // HTML-encoded again for the link text, so no raw markup from the result page
+                // reaches the output.
+                keys[i] = "<a href=\"s.aspx?" +
+                    "wd=" + Server.HtmlEncode(Server.UrlEncode(keys[i])) +
+                    "\" target=\"_blank\">" + Server.HtmlEncode(keys[i]) + "</a>";
                 if (i < 5)
                 {
-                    listkey1.Add(keys[i]);
+                    key1.Add(keys[i]);
                 }
                 else
                 {
-                    listkey2.Add(keys[i]);
+                    key2.Add(keys[i]);
                 }
             }
-
-
             if (list.Count > 0)
-                this.description = Regex.Replace(list[0].description, @"<.*?>", "");
-
-            foreach (Search.Result r in list)
+            {
+                // Tags are stripped by a lazy match; when no results come back, the description
+                // falls back to the search term below.
+                this.description = Regex.Replace(list[0].description, "<.*?>", "");
+            }
+            foreach (Result r in list)
             {
                 if (r.url.IndexOf("baike") > 0)
                 {
@@ -107,30 +104,65 @@ namespace Search.Web
                     break;
                 }
             }
-
             if (this.description.Length <= 0)
             {
-                this.description = wd;
+                this.description = this.wd;
             }
 
-            this.rp_key1.DataSource = listkey1;
-            this.rp_key1.DataBind();
-
-            this.rp_key2.DataSource = listkey2;
-            this.rp_key2.DataBind();
-
-            //==================================
-            //总页数
-            //==================================
-            int allpage = res.GetPages();
-
-            this.aspnetpage.PageSize = size;
-            this.aspnetpage.RecordCount = allpage * size;
+            rp_key1.DataSource = key1;
+            rp_key1.DataBind();
+            rp_key2.DataSource = key2;
+            rp_key2.DataBind();
+            //分页
+            int pages = o.GetPages();
+            aspnetpage.PageSize = pagesize;
+            // The pager takes a record count, so pages is multiplied back by the page size; 7
+            // pages gives 70 records.
+            aspnetpage.RecordCount = pages * pagesize;
         }
 
         protected void aspnetpage_PageChanged(object sender, EventArgs e)
         {
             bind();
+        }
+
+        /// <summary>
+        /// 字符串转为十六进制字符串
+        /// </summary>
+        /// <param name="s"></param>
+        /// <returns></returns>
+        public string StringToHexString(string s)
+        {
+            Encoding gb2312 = Encoding.GetEncoding("gb2312");
+            byte[] bytes = gb2312.GetBytes(s);
+            string str = string.Empty;
+            for (int i = 0; i < bytes.Length; i++)
+            {
+                // Base-16 output drops leading zeros, so a byte below 0x10 gives one digit: 0x0A
+                // becomes "%a".
+                str = str + "%" + Convert.ToString(bytes[i], 16);
+            }
+            return str;
+        }
+
+        /// <summary>
+        ///  十六进制字符串转为字符串
+        /// </summary>
+        /// <param name="hs"></param>
+        /// <returns></returns>
+        public string HexStringToString(string hs)
+        {
+            Encoding gb2312 = Encoding.GetEncoding("gb2312");
+            string str = hs;
+            // Empty pieces are dropped, so "%%" or a leading "%" adds no byte; any piece that is
+            // not hex makes Convert.ToByte throw.
+            string[] chars = str.Split(new char[] { '%' }, StringSplitOptions.RemoveEmptyEntries);
+            byte[] bytes = new byte[chars.Length];
+            for (int i = 0; i < chars.Length; i++)
+            {
+                bytes[i] = Convert.ToByte(chars[i], 16);
+            }
+            return gb2312.GetString(bytes);
         }
     }
 }

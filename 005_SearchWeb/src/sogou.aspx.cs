@@ -1,35 +1,29 @@
 using System;
 using System.Data;
-using System.Collections.Generic;
+using System.Text;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
+using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using System.Web.UI.HtmlControls;
-using Search.Sogou;
-using DotNet;
-using Wuqi.Webdiyer;
-using System.Text;
+using System.Collections.Generic;
+using Search;
 using System.Text.RegularExpressions;
+using DotNet;
 
 namespace Search.Web
 {
-    public class sogou : System.Web.UI.Page
+    /// <summary>
+    /// 搜狗搜索
+    /// </summary>
+    public partial class sogou : System.Web.UI.Page
     {
-        protected Repeater rp_list;
-        protected AspNetPager aspnetpage;
-        protected Repeater rp_key1;
-        protected Repeater rp_key2;
-
-        #region 页面变量
         protected string rescount = "";
         protected string wd = "";
         protected string ewd = "";
-        protected string key = "";
-        protected string description = "";
-        #endregion
-
+        protected string key = "";//全部关键词
+        protected string description = "";//描述
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
@@ -37,71 +31,78 @@ namespace Search.Web
             }
         }
 
+
         private void bind()
         {
-            wd = Server.UrlDecode(Lib.GetString(Request.QueryString["wd"]));
+            this.wd = Server.UrlDecode(DotNet.Lib.GetString(Request.QueryString["wd"]));
             List<string> loucaarr = LibConst.del_question;
             foreach (string wu in loucaarr)
             {
-                wd = wd.Replace(wu, "");
+                this.wd = this.wd.Replace(wu, "");
             }
-            ewd = Server.UrlEncode(wd);
-            int i, num;
-
-            int size = 10;
-            int page = Lib.GetInt(Request.QueryString["page"]);
+            this.ewd = Server.UrlEncode(this.wd);
+            int pagesize = 10;
+            int page = DotNet.Lib.GetInt(Request.QueryString["page"]);
+            // This engine takes a 1-based page number directly, so values below 1 are clamped to 1
+            // instead of being turned into an offset.
             if (page <= 0)
             {
                 page = 1;
             }
-            int start = page;
-            //==================================
-            //装配对象
-            //==================================
-            IResList res = new ResList("http://www.sogou.com/web?query=" + Server.UrlEncode(wd) + "&page=" + start);
-            this.rescount = res.GetResCount();
-            //==================================
-            //搜索词分类
-            //==================================
-            List<string> keys = res.GetKeys();
-            //==================================
-            //搜索结果列表
-            //==================================
-            List<Result> list = res.GetList();
-            this.rp_list.DataSource = list;
-            this.rp_list.DataBind();
+            int mpage = page;
+            // The term goes through StringToHexString and not Server.UrlEncode, so it is sent as
+            // gb2312 bytes rather than UTF-8.
+            IResList o = new Search.Sogou.ResList("http://www.sogou.com/web?query=" + StringToHexString(this.wd) + "&page=" + mpage);
 
-            List<string> listkey1 = new List<string>();
-            List<string> listkey2 = new List<string>();
+            //结果数
+            this.rescount = o.GetResCount();
+            //关键词
+            List<string> keys = o.GetKeys();
 
-            for (i = 0, num = keys.Count; i < num; i++)
+            List<Result> list = o.GetList();
+            rp_list.DataSource = list;
+            rp_list.DataBind();
+            List<string> key1 = new List<string>();
+            List<string> key2 = new List<string>();
+
+            int keycount = keys.Count;
+            for (int i = 0; i < keycount; i++)
             {
-                if (i < 4)
+                if (i > 0)
                 {
-                    if (i > 0)
-                    {
-                        this.key += ",";
-                    }
-                    this.key += keys[i];
+                    this.key += ",";
                 }
+                if (i < 8)//获得前8个关键词
+                {
+                    this.key += Server.HtmlEncode(keys[i]);
+                }
+                // The keyword is URL-encoded and then HTML-encoded for the attribute, and
+                // HTML-encoded again for the link text, so no raw markup from the result page
+                // reaches the output.
+                keys[i] = "<a href=\"s.aspx?" +
+                    "wd=" + Server.HtmlEncode(Server.UrlEncode(keys[i])) +
+                    "\" target=\"_blank\">" + Server.HtmlEncode(keys[i]) + "</a>";
+                // The first five links go to rp_key1 and the rest to rp_key2, so rp_key2 is empty
+                // when five or fewer keywords come back.
                 if (i < 5)
                 {
-                    listkey1.Add(keys[i]);
+                    key1.Add(keys[i]);
                 }
                 else
                 {
-                    listkey2.Add(keys[i]);
+                    key2.Add(keys[i]);
                 }
             }
-            this.rp_key1.DataSource = listkey1;
-            this.rp_key1.DataBind();
-
-            this.rp_key2.DataSource = listkey2;
-            this.rp_key2.DataBind();
-
+            rp_key1.DataSource = key1;
+            rp_key1.DataBind();
+            rp_key2.DataSource = key2;
+            rp_key2.DataBind();
             if (list.Count > 0)
-                this.description = Regex.Replace(list[0].description, @"<.*?>", "");
-
+            {
+                // Tags are stripped by a lazy match; a tag that spans lines is kept because "."
+                // does not match a newline.
+                this.description = Regex.Replace(list[0].description, "<.*?>", "");
+            }
             foreach (Result r in list)
             {
                 if (r.url.IndexOf("baike") > 0)
@@ -110,20 +111,16 @@ namespace Search.Web
                     break;
                 }
             }
-
             if (this.description.Length <= 0)
             {
-                this.description = wd;
+                this.description = this.wd;
             }
-
-
-            //==================================
-            //总页数
-            //==================================
-            int allpage = res.GetPages();
-
-            this.aspnetpage.PageSize = size;
-            this.aspnetpage.RecordCount = allpage * size;
+            //分页
+            int pages = o.GetPages();
+            aspnetpage.PageSize = pagesize;
+            // The pager takes a record count, so pages is multiplied back by the page size; 7
+            // pages gives 70 records.
+            aspnetpage.RecordCount = pages * pagesize;
         }
 
         protected void aspnetpage_PageChanged(object sender, EventArgs e)
@@ -131,35 +128,44 @@ namespace Search.Web
             bind();
         }
 
+
+        /// <summary>
+        /// 字符串转为十六进制字符串
+        /// </summary>
+        /// <param name="s"></param>
+        /// <returns></returns>
         public string StringToHexString(string s)
         {
-            System.Text.Encoding encode = System.Text.Encoding.GetEncoding("gb2312");
-            byte[] b = encode.GetBytes(s);
-
-            string hexString = string.Empty;
-
-            for (int i = 0; i < b.Length; i++)
+            Encoding gb2312 = Encoding.GetEncoding("gb2312");
+            byte[] bytes = gb2312.GetBytes(s);
+            string str = string.Empty;
+            for (int i = 0; i < bytes.Length; i++)
             {
-                hexString += "%" + System.Convert.ToString(b[i], 16);
+                // Convert.ToString with base 16 drops leading zeros, so a byte below 0x10 gives
+                // one digit: 0x0A becomes "%a", not "%0a".
+                str = str + "%" + Convert.ToString(bytes[i], 16);
             }
-
-            return hexString;
+            return str;
         }
 
+        /// <summary>
+        ///  十六进制字符串转为字符串
+        /// </summary>
+        /// <param name="hs"></param>
+        /// <returns></returns>
         public string HexStringToString(string hs)
         {
-            System.Text.Encoding encode = System.Text.Encoding.GetEncoding("gb2312");
-
-            string[] hexarr = hs.Split(new char[] { '%' }, StringSplitOptions.RemoveEmptyEntries);
-            byte[] b = new byte[hexarr.Length];
-
-            for (int i = 0; i < hexarr.Length; i++)
+            Encoding gb2312 = Encoding.GetEncoding("gb2312");
+            string str = hs;
+            // Empty pieces are dropped, so a leading "%" or a doubled "%%" adds no byte; each
+            // piece must be a hex byte, otherwise Convert.ToByte throws.
+            string[] chars = str.Split(new char[] { '%' }, StringSplitOptions.RemoveEmptyEntries);
+            byte[] bytes = new byte[chars.Length];
+            for (int i = 0; i < chars.Length; i++)
             {
-                b[i] = System.Convert.ToByte(hexarr[i], 16);
+                bytes[i] = Convert.ToByte(chars[i], 16);
             }
-
-            return encode.GetString(b);
+            return gb2312.GetString(bytes);
         }
-
     }
 }

@@ -1,35 +1,28 @@
 using System;
 using System.Data;
-using System.Collections.Generic;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
+using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using System.Web.UI.HtmlControls;
-using Search.Youdao;
-using DotNet;
-using Wuqi.Webdiyer;
-using System.Text;
+using System.Collections.Generic;
+using Search;
 using System.Text.RegularExpressions;
+using DotNet;
 
 namespace Search.Web
 {
-    public class youdao : System.Web.UI.Page
+    /// <summary>
+    /// 有道搜索
+    /// </summary>
+    public partial class youdao : System.Web.UI.Page
     {
-        protected Repeater rp_list;
-        protected AspNetPager aspnetpage;
-        protected Repeater rp_key1;
-        protected Repeater rp_key2;
-
-        #region 页面变量
         protected string rescount = "";
         protected string wd = "";
         protected string ewd = "";
-        protected string key = "";
-        protected string description = "";
-        #endregion
-
+        protected string key = "";//全部关键词
+        protected string description = "";//描述
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
@@ -37,71 +30,80 @@ namespace Search.Web
             }
         }
 
+
+        /// <summary>
+        /// Fills every field the .aspx renders from the current query string; it runs only from
+        /// aspnetpage_PageChanged, since Page_Load does not call it.
+        /// </summary>
         private void bind()
         {
-            wd = Server.UrlDecode(Lib.GetString(Request.QueryString["wd"]));
+            this.wd = Server.UrlDecode(DotNet.Lib.GetString(Request.QueryString["wd"]));
             List<string> loucaarr = LibConst.del_question;
             foreach (string wu in loucaarr)
             {
-                wd = wd.Replace(wu, "");
+                this.wd = this.wd.Replace(wu, "");
             }
-            ewd = Server.UrlEncode(wd);
-            int i, num;
-
-            int size = 10;
-            int page = Lib.GetInt(Request.QueryString["page"]);
+            this.ewd = Server.UrlEncode(this.wd);
+            int pagesize = 10;
+            // The page number is 1-based; 0, a missing value or a negative value is used as is, so
+            // page 1 and page 0 both give start 0, and a negative page gives a negative start.
+            int page = DotNet.Lib.GetInt(Request.QueryString["page"]);
             if (page >= 1)
             {
                 page--;
             }
+            // Example: page=3 becomes 2, so start=20, which is the offset of the first result on
+            // the third page of 10.
             int start = page * 10;
-            //==================================
-            //装配对象
-            //==================================
-            IResList res = new ResList("http://www.youdao.com/search?q=" + Server.UrlEncode(wd) + "&start=" + start);
-            this.rescount = res.GetResCount();
-            //==================================
-            //搜索词分类
-            //==================================
-            List<string> keys = res.GetKeys();
-            //==================================
-            //搜索结果列表
-            //==================================
-            List<Result> list = res.GetList();
-            this.rp_list.DataSource = list;
-            this.rp_list.DataBind();
+            IResList o = new Search.Youdao.ResList("http://www.youdao.com/search?q=" + Server.UrlEncode(this.wd) + "&start=" + start);
 
-            List<string> listkey1 = new List<string>();
-            List<string> listkey2 = new List<string>();
+            //结果数
+            this.rescount = o.GetResCount();
+            //关键词
+            List<string> keys = o.GetKeys();
 
-            for (i = 0, num = keys.Count; i < num; i++)
+            List<Result> list = o.GetList();
+            rp_list.DataSource = list;
+            rp_list.DataBind();
+            List<string> key1 = new List<string>();
+            List<string> key2 = new List<string>();
+
+            int keycount = keys.Count;
+            for (int i = 0; i < keycount; i++)
             {
-                if (i < 4)
+                if (i > 0)
                 {
-                    if (i > 0)
-                    {
-                        this.key += ",";
-                    }
-                    this.key += keys[i];
+                    this.key += ",";
                 }
+                if (i < 8)//获得前8个关键词
+                {
+                    this.key += Server.HtmlEncode(keys[i]);
+                }
+                // The keyword is URL-encoded and then HTML-encoded for the attribute, and
+                // HTML-encoded again for the link text, so no raw markup from the result page
+                // reaches the output.
+                keys[i] = "<a href=\"s.aspx?" +
+                    "wd=" + Server.HtmlEncode(Server.UrlEncode(keys[i])) +
+                    "\" target=\"_blank\">" + Server.HtmlEncode(keys[i]) + "</a>";
                 if (i < 5)
                 {
-                    listkey1.Add(keys[i]);
+                    key1.Add(keys[i]);
                 }
                 else
                 {
-                    listkey2.Add(keys[i]);
+                    key2.Add(keys[i]);
                 }
             }
-            this.rp_key1.DataSource = listkey1;
-            this.rp_key1.DataBind();
-
-            this.rp_key2.DataSource = listkey2;
-            this.rp_key2.DataBind();
-
+            rp_key1.DataSource = key1;
+            rp_key1.DataBind();
+            rp_key2.DataSource = key2;
+            rp_key2.DataBind();
             if (list.Count > 0)
-                this.description = Regex.Replace(list[0].description, @"<.*?>", "");
-
+            {
+                // Tags are stripped by a lazy match, so "<b>a</b>b" becomes "ab"; a tag that spans
+                // lines is left alone because "." does not match a newline.
+                this.description = Regex.Replace(list[0].description, "<.*?>", "");
+            }
             foreach (Result r in list)
             {
                 if (r.url.IndexOf("baike") > 0)
@@ -110,27 +112,21 @@ namespace Search.Web
                     break;
                 }
             }
-
             if (this.description.Length <= 0)
             {
-                this.description = wd;
+                this.description = this.wd;
             }
-
-
-            //==================================
-            //总页数
-            //==================================
-            int allpage = res.GetPages();
-
-            this.aspnetpage.PageSize = size;
-            this.aspnetpage.RecordCount = allpage * size;
+            //分页
+            int pages = o.GetPages();
+            aspnetpage.PageSize = pagesize;
+            // The pager takes a record count rather than a page count, so pages is multiplied back
+            // by the page size; 7 pages gives 70 records.
+            aspnetpage.RecordCount = pages * pagesize;
         }
 
         protected void aspnetpage_PageChanged(object sender, EventArgs e)
         {
             bind();
         }
-
-
     }
 }
