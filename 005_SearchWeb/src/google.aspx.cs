@@ -67,12 +67,12 @@ namespace Search.Web
             int keycount = keys.Count;
             for (int i = 0; i < keycount; i++)
             {
-                if (i > 0)
-                {
-                    this.key += ",";
-                }
                 if (i < 8)//获得前8个关键词
                 {
+                    if (i > 0)
+                    {
+                        this.key += ",";
+                    }
                     this.key += Server.HtmlEncode(keys[i]);
                 }
                 // The keyword is URL-encoded and then HTML-encoded for the attribute, and

@@ -8,7 +8,7 @@ namespace Search.Google
 		public ResList(string url) : base(url, "utf-8",
 			"<li class=\"g\">.*?</li>",
 			"(?<=<h3 class=\"r\"><a[^>]*>).*?(?=</a></h3>)",
-			"(?<=<div class=\"s\">(<span class=\"f\">[^<]*</span>)?).*?(?=<br>)",
+			"(?<=<div class=\"s\">(<span class=\"f\">[^<]*</span>)?)(?!<span).*?(?=<br>)",
 			"(?<=找到约 ).*?(?= 条结果)",
 			"(?<=id=\"nav\">).*?</table>",
 			"(?<=id=\"brs\">).*?</div>")
