@@ -12,7 +12,8 @@ from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlsplit, parse_qs, quote
 
 DATA = json.load(open(os.path.join(os.path.dirname(os.path.abspath(__file__)), 'data.json'), encoding='utf-8'))
-SEARCHES = []  # (time, term) of every search made through the stand-in
+# (time, term) of every search made through the stand-in, after those of long ago in the data
+SEARCHES = [(0, term) for term, times in DATA['searched before'].items() for _ in range(times)]
 PAGE_SIZE = 10
 
 # (host, path): (markup, term parameter, page parameter, offset of the first result or None
