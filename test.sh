@@ -8,5 +8,8 @@ set -m
 ./start.sh > start.log 2>&1 &
 SITE=$!
 trap 'kill -- -$SITE 2>/dev/null; wait $SITE 2>/dev/null || true' EXIT
-for i in $(seq 60); do (echo > /dev/tcp/127.0.0.1/8080) 2>/dev/null && break; sleep 1; done
+# Waits until nginx, the stand-in and the FastCGI server all listen.
+for port in 8080 8081 8082; do
+  for i in $(seq 120); do (echo > /dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 1; done
+done
 dotnet test tests --no-build
