@@ -68,7 +68,7 @@ def search(path, query, engine):
     q = parse_qs(query, encoding=charset, errors='replace')
     term = q.get(term_name, [''])[0].strip()
     SEARCHES.append((time.time(), term))
-    value = int(q.get(page_name, [first or 1])[0] or 0)
+    value = int(q.get(page_name, ['0'])[0] or 0)
     page = max((value - first) // PAGE_SIZE + 1 if first is not None else value, 1)
     words = term.lower().split()
     found = [e for e in DATA['entries'] if words and all(w in (e[0] + ' ' + e[2]).lower() for w in words)]
