@@ -148,9 +148,8 @@ namespace Search
             string hexString = string.Empty;
             for (int i = 0; i < b.Length; i++)
             {
-                // Every byte is escaped, ASCII too ("A" gives "%41"), and without zero padding, so
-                // byte 0x0A gives "%a".
-                hexString += "%" + Convert.ToString(b[i], 16);
+                // Every byte is escaped as two hex digits, ASCII too ("A" gives "%41").
+                hexString += "%" + b[i].ToString("x2");
             }
             return hexString;
         }

@@ -34,7 +34,7 @@ namespace Search.Web
 
         private void bind()
         {
-            this.wd = Server.UrlDecode(DotNet.Lib.GetString(Request.QueryString["wd"]));
+            this.wd = DotNet.Lib.GetString(Request.QueryString["wd"]);
             List<string> loucaarr = LibConst.del_question;
             foreach (string wu in loucaarr)
             {
@@ -138,9 +138,7 @@ namespace Search.Web
             string str = string.Empty;
             for (int i = 0; i < bytes.Length; i++)
             {
-                // Base-16 output drops leading zeros, so a byte below 0x10 gives one digit: 0x0A
-                // becomes "%a".
-                str = str + "%" + Convert.ToString(bytes[i], 16);
+                str = str + "%" + bytes[i].ToString("x2");
             }
             return str;
         }

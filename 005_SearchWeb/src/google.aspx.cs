@@ -33,7 +33,7 @@ namespace Search.Web
 
         private void bind()
         {
-            this.wd = Server.UrlDecode(DotNet.Lib.GetString(Request.QueryString["wd"]));
+            this.wd = DotNet.Lib.GetString(Request.QueryString["wd"]);
             List<string> loucaarr = LibConst.del_question;
             foreach (string wu in loucaarr)
             {

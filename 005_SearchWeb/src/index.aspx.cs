@@ -38,7 +38,7 @@ namespace Search.Web
 
                 int allhotkey = listkey.Count;
 
-                if (allhotkey > 20)
+                if (allhotkey >= 20)
                 {
                     List<string> listcol1 = new List<string>();
                     List<string> listcol2 = new List<string>();

@@ -39,7 +39,7 @@ namespace Search.Web
 
         private void bind()
         {
-            wd = Server.UrlDecode(Lib.GetString(Request.QueryString["wd"]));
+            wd = Lib.GetString(Request.QueryString["wd"]);
             List<string> loucaarr = LibConst.del_question;
             foreach (string wu in loucaarr)
             {

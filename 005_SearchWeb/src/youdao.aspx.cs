@@ -37,7 +37,7 @@ namespace Search.Web
         /// </summary>
         private void bind()
         {
-            this.wd = Server.UrlDecode(DotNet.Lib.GetString(Request.QueryString["wd"]));
+            this.wd = DotNet.Lib.GetString(Request.QueryString["wd"]);
             List<string> loucaarr = LibConst.del_question;
             foreach (string wu in loucaarr)
             {
