@@ -6,11 +6,11 @@ set -e
 cd "$(dirname "$0")"
 ROOT=$PWD
 RUN=$(mktemp -d)
-dotnet build 005_SearchWeb -v q -nologo
+dotnet build SearchWeb -v q -nologo
 trap 'kill $(jobs -p) 2>/dev/null; rm -rf "$RUN"' EXIT
 trap 'exit 0' INT TERM
 python3 stubs/standin.py 8081 &
-(cd 005_SearchWeb && http_proxy=http://127.0.0.1:8081 MONO_IOMAP=all exec fastcgi-mono-server4 /applications=/:. /socket=tcp:127.0.0.1:8082) &
+(cd SearchWeb && http_proxy=http://127.0.0.1:8081 MONO_IOMAP=all exec fastcgi-mono-server4 /applications=/:. /socket=tcp:127.0.0.1:8082) &
 cat > "$RUN/nginx.conf" <<CONF
 pid $RUN/nginx.pid;
 error_log stderr;
@@ -20,7 +20,7 @@ http {
   client_body_temp_path $RUN; fastcgi_temp_path $RUN; proxy_temp_path $RUN; uwsgi_temp_path $RUN; scgi_temp_path $RUN;
   server {
     listen 127.0.0.1:8080;
-    root $ROOT/005_SearchWeb;
+    root $ROOT/SearchWeb;
     location = / { rewrite ^ /index.aspx last; }
     location / {
       include /etc/nginx/fastcgi_params;
