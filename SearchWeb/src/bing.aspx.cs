@@ -40,10 +40,9 @@ namespace Search.Web
         private void bind()
         {
             wd = Lib.GetString(Request.QueryString["wd"]);
-            List<string> loucaarr = LibConst.del_question;
-            foreach (string wu in loucaarr)
+            foreach (string question in LibConst.del_question)
             {
-                wd = wd.Replace(wu, "");
+                wd = wd.Replace(question, "");
             }
             ewd = Server.UrlEncode(wd);
             int i, num;

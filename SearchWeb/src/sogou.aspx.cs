@@ -35,10 +35,9 @@ namespace Search.Web
         private void bind()
         {
             this.wd = DotNet.Lib.GetString(Request.QueryString["wd"]);
-            List<string> loucaarr = LibConst.del_question;
-            foreach (string wu in loucaarr)
+            foreach (string question in LibConst.del_question)
             {
-                this.wd = this.wd.Replace(wu, "");
+                this.wd = this.wd.Replace(question, "");
             }
             this.ewd = Server.UrlEncode(this.wd);
             int pagesize = 10;
