@@ -54,7 +54,7 @@ namespace Search.Func
             foreach (string _s in filter_key)
             {
                 // Both sides are upper-cased so the match ignores case.
-                if (s.ToUpper().Contains(_s.ToUpper().ToString()))
+                if (s.ToUpper().Contains(_s.ToUpper()))
                     return true;
             }
 

@@ -161,10 +161,9 @@ namespace Search
         public static string HexStringToString(string hs)
         {
             Encoding encode = Encoding.GetEncoding("gb2312");
-            string Escape = hs;
             // Empty pieces from a leading or doubled '%' are skipped; "%41%42" gives bytes 0x41,
             // 0x42, and a piece that is not hex for one byte makes Convert.ToByte throw.
-            string[] HexCollection = Escape.Split(new char[] { '%' }, StringSplitOptions.RemoveEmptyEntries);//将16进制数据断开
+            string[] HexCollection = hs.Split(new char[] { '%' }, StringSplitOptions.RemoveEmptyEntries);//将16进制数据断开
             byte[] bit = new byte[HexCollection.Length];//初始化一个与断开的16进制长度相同的byte数组
             for (int i = 0; i < HexCollection.Length; i++)
             {

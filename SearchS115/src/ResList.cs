@@ -69,7 +69,7 @@ namespace Search.S115
 		{
 			List<Result> _ret=new List<Result>();
 			// Without a list block the match is empty, so an empty list is returned.
-			Match _res = Regex.Match(_s.ToString(),"(?<=id=\"list\">).*?(?=</ol>)");
+			Match _res = Regex.Match(_s,"(?<=id=\"list\">).*?(?=</ol>)");
 			MatchCollection _matches=Regex.Matches(_res.ToString(),"(?<=<li>).*?(?=</li>)");
 			string _m = "";
 			Result _r;

@@ -150,10 +150,9 @@ namespace Search.Web
         public string HexStringToString(string hs)
         {
             Encoding gb2312 = Encoding.GetEncoding("gb2312");
-            string str = hs;
             // Empty pieces are dropped, so "%%" or a leading "%" adds no byte; any piece that is
             // not hex makes Convert.ToByte throw.
-            string[] chars = str.Split(new char[] { '%' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] chars = hs.Split(new char[] { '%' }, StringSplitOptions.RemoveEmptyEntries);
             byte[] bytes = new byte[chars.Length];
             for (int i = 0; i < chars.Length; i++)
             {

@@ -17,7 +17,6 @@ namespace Search.Web
             if (!this.IsPostBack)
             {
                 //默认热词显示位置
-                string url = Request.Url.ToString();
                 int hot_type = 1;
 
                 //调取全部热词

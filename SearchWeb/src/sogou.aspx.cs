@@ -48,10 +48,9 @@ namespace Search.Web
             {
                 page = 1;
             }
-            int mpage = page;
             // The term goes through StringToHexString and not Server.UrlEncode, so it is sent as
             // gb2312 bytes rather than UTF-8.
-            IResList o = new Search.Sogou.ResList("http://www.sogou.com/web?query=" + StringToHexString(this.wd) + "&page=" + mpage);
+            IResList o = new Search.Sogou.ResList("http://www.sogou.com/web?query=" + StringToHexString(this.wd) + "&page=" + page);
 
             //结果数
             this.rescount = o.GetResCount();
@@ -153,10 +152,9 @@ namespace Search.Web
         public string HexStringToString(string hs)
         {
             Encoding gb2312 = Encoding.GetEncoding("gb2312");
-            string str = hs;
             // Empty pieces are dropped, so a leading "%" or a doubled "%%" adds no byte; each
             // piece must be a hex byte, otherwise Convert.ToByte throws.
-            string[] chars = str.Split(new char[] { '%' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] chars = hs.Split(new char[] { '%' }, StringSplitOptions.RemoveEmptyEntries);
             byte[] bytes = new byte[chars.Length];
             for (int i = 0; i < chars.Length; i++)
             {

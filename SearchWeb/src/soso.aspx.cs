@@ -53,11 +53,10 @@ namespace Search.Web
             {
                 page = 1;
             }
-            int start = page;
             //==================================
             //装配对象
             //==================================
-            IResList res = new ResList("http://www.soso.com/q?w=" + LibConst.StringToHexString(wd) + "&pg=" + start);
+            IResList res = new ResList("http://www.soso.com/q?w=" + LibConst.StringToHexString(wd) + "&pg=" + page);
             this.rescount = res.GetResCount();
             //==================================
             //搜索词分类
