@@ -47,7 +47,7 @@ namespace Search.Web
                 page--;
             }
             // Here the offset is sent as pn; page=3 becomes 2, giving pn=20.
-            int start = page * 10;
+            int start = page * pagesize;
             // The term goes through StringToHexString, so the engine receives gb2312 bytes rather
             // than UTF-8.
             IResList o = new Search.Baidu.ResList("http://www.baidu.com/s?wd=" + StringToHexString(this.wd) + "&pn=" + start);

@@ -53,7 +53,7 @@ namespace Search.Web
             {
                 page--;
             }
-            int start = page * 10 + 1;
+            int start = page * size + 1;
             //==================================
             //装配对象
             //==================================

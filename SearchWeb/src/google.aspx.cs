@@ -47,7 +47,7 @@ namespace Search.Web
             }
             // Example: page=3 becomes 2, so start=20, the offset of the first result on the third
             // page of 10.
-            int start = page * 10;
+            int start = page * pagesize;
             // This engine takes the UTF-8 encoding of Server.UrlEncode, unlike the gb2312 encoding
             // used for Baidu and Sogou.
             IResList o = new Search.Google.ResList("http://www.google.com.hk/search?&hl=zh-CN&q=" + Server.UrlEncode(this.wd) + "&start=" + start);

@@ -53,7 +53,7 @@ namespace Search.Web
             }
             // Example: page=3 becomes 2, so start=20, which is the offset of the first result on
             // the third page of 10.
-            int start = page * 10;
+            int start = page * pagesize;
             IResList o = new Search.Youdao.ResList("http://www.youdao.com/search?q=" + Server.UrlEncode(this.wd) + "&start=" + start);
 
             //结果数
