@@ -83,7 +83,7 @@ namespace Search
         /*获取百度热搜词20个*/
         public static List<string> get_hot_key()
         {
-            string keys = "hotdddddddkey_404";
+            string keys = "hotkey_404";
             List<string> Tags = new List<string>();
             if (HttpContext.Current.Cache[keys] == null)
             {

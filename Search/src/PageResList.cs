@@ -32,9 +32,9 @@ namespace Search
 		public List<Result> GetList()
 		{
 			List<Result> _ret = new List<Result>();
-			foreach (Match RL_M in Regex.Matches(_s, _item))
+			foreach (Match _match in Regex.Matches(_s, _item))
 			{
-				string _m = RL_M.ToString();
+				string _m = _match.ToString();
 				Result _r = new Result();
 				_r.title = Regex.Match(_m, _title).ToString();
 				_r.url = Regex.Match(_m, "(?<=href=\").*?(?=\")").ToString();
@@ -57,9 +57,9 @@ namespace Search
 		public int GetPages()
 		{
 			int _pg = 0;
-			foreach (Match RL_M in Regex.Matches(Regex.Match(_s, _pager).ToString(), "(?<=>)\\d+(?=<)"))
+			foreach (Match _match in Regex.Matches(Regex.Match(_s, _pager).ToString(), "(?<=>)\\d+(?=<)"))
 			{
-				_pg = Math.Max(_pg, Lib.GetInt(RL_M));
+				_pg = Math.Max(_pg, Lib.GetInt(_match));
 			}
 			return _pg;
 		}
@@ -67,9 +67,9 @@ namespace Search
 		public List<string> GetKeys()
 		{
 			List<string> _ret = new List<string>();
-			foreach (Match RL_M in Regex.Matches(Regex.Match(_s, _keys).ToString(), "(?<=<a[^>]*>).*?(?=</a>)"))
+			foreach (Match _match in Regex.Matches(Regex.Match(_s, _keys).ToString(), "(?<=<a[^>]*>).*?(?=</a>)"))
 			{
-				_ret.Add(RL_M.ToString());
+				_ret.Add(_match.ToString());
 			}
 			return _ret;
 		}

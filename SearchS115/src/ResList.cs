@@ -73,9 +73,9 @@ namespace Search.S115
 			MatchCollection _matches=Regex.Matches(_res.ToString(),"(?<=<li>).*?(?=</li>)");
 			string _m = "";
 			Result _r;
-			foreach(Match RL_M in _matches)
+			foreach(Match _match in _matches)
 			{
-				_m=RL_M.ToString();
+				_m=_match.ToString();
 				_r=new Result();
 				_r.title=Regex.Match(_m,"(?<=<h2><a.*?>).*?(?=</a></h2>)")
 					.ToString();
@@ -131,10 +131,10 @@ namespace Search.S115
 			if (_res != null)
 			{
 				MatchCollection _matches=Regex.Matches(_res.ToString(),"<a.*?>.*?</a>");
-				foreach(Match RL_M in _matches)
+				foreach(Match _match in _matches)
 				{
 					// Keeps only the link text of each term.
-					_ret.Add(Regex.Replace(RL_M.ToString(),"<a.*?>(.*?)</a>","$1"));
+					_ret.Add(Regex.Replace(_match.ToString(),"<a.*?>(.*?)</a>","$1"));
 				}
 			}
 			return _ret;

@@ -50,14 +50,14 @@ namespace Search.Web
             int start = page * pagesize;
             // The term goes through StringToHexString, so the engine receives gb2312 bytes rather
             // than UTF-8.
-            IResList o = new Search.Baidu.ResList("http://www.baidu.com/s?wd=" + StringToHexString(this.wd) + "&pn=" + start);
+            IResList res = new Search.Baidu.ResList("http://www.baidu.com/s?wd=" + StringToHexString(this.wd) + "&pn=" + start);
 
             //结果数
-            this.rescount = o.GetResCount();
+            this.rescount = res.GetResCount();
             //关键词
-            List<string> keys = o.GetKeys();
+            List<string> keys = res.GetKeys();
 
-            List<Result> list = o.GetList();
+            List<Result> list = res.GetList();
             rp_list.DataSource = list;
             rp_list.DataBind();
             List<string> key1 = new List<string>();
@@ -113,7 +113,7 @@ namespace Search.Web
             rp_key2.DataSource = key2;
             rp_key2.DataBind();
             //分页
-            int pages = o.GetPages();
+            int pages = res.GetPages();
             aspnetpage.PageSize = pagesize;
             // The pager takes a record count, so pages is multiplied back by the page size; 7
             // pages gives 70 records.

@@ -50,14 +50,14 @@ namespace Search.Web
             int start = page * pagesize;
             // This engine takes the UTF-8 encoding of Server.UrlEncode, unlike the gb2312 encoding
             // used for Baidu and Sogou.
-            IResList o = new Search.Google.ResList("http://www.google.com.hk/search?&hl=zh-CN&q=" + Server.UrlEncode(this.wd) + "&start=" + start);
+            IResList res = new Search.Google.ResList("http://www.google.com.hk/search?&hl=zh-CN&q=" + Server.UrlEncode(this.wd) + "&start=" + start);
 
             //结果数
-            this.rescount = o.GetResCount();
+            this.rescount = res.GetResCount();
             //关键词
-            List<string> keys = o.GetKeys();
+            List<string> keys = res.GetKeys();
 
-            List<Result> list = o.GetList();
+            List<Result> list = res.GetList();
             rp_list.DataSource = list;
             rp_list.DataBind();
             List<string> key1 = new List<string>();
@@ -111,7 +111,7 @@ namespace Search.Web
                 this.description = this.wd;
             }
             //分页
-            int pages = o.GetPages();
+            int pages = res.GetPages();
             aspnetpage.PageSize = pagesize;
             // The pager takes a record count, so pages is multiplied back by the page size.
             aspnetpage.RecordCount = pages * pagesize;

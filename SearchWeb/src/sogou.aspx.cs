@@ -50,14 +50,14 @@ namespace Search.Web
             }
             // The term goes through StringToHexString and not Server.UrlEncode, so it is sent as
             // gb2312 bytes rather than UTF-8.
-            IResList o = new Search.Sogou.ResList("http://www.sogou.com/web?query=" + StringToHexString(this.wd) + "&page=" + page);
+            IResList res = new Search.Sogou.ResList("http://www.sogou.com/web?query=" + StringToHexString(this.wd) + "&page=" + page);
 
             //结果数
-            this.rescount = o.GetResCount();
+            this.rescount = res.GetResCount();
             //关键词
-            List<string> keys = o.GetKeys();
+            List<string> keys = res.GetKeys();
 
-            List<Result> list = o.GetList();
+            List<Result> list = res.GetList();
             rp_list.DataSource = list;
             rp_list.DataBind();
             List<string> key1 = new List<string>();
@@ -114,7 +114,7 @@ namespace Search.Web
                 this.description = this.wd;
             }
             //分页
-            int pages = o.GetPages();
+            int pages = res.GetPages();
             aspnetpage.PageSize = pagesize;
             // The pager takes a record count, so pages is multiplied back by the page size; 7
             // pages gives 70 records.

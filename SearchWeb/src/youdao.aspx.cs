@@ -54,14 +54,14 @@ namespace Search.Web
             // Example: page=3 becomes 2, so start=20, which is the offset of the first result on
             // the third page of 10.
             int start = page * pagesize;
-            IResList o = new Search.Youdao.ResList("http://www.youdao.com/search?q=" + Server.UrlEncode(this.wd) + "&start=" + start);
+            IResList res = new Search.Youdao.ResList("http://www.youdao.com/search?q=" + Server.UrlEncode(this.wd) + "&start=" + start);
 
             //结果数
-            this.rescount = o.GetResCount();
+            this.rescount = res.GetResCount();
             //关键词
-            List<string> keys = o.GetKeys();
+            List<string> keys = res.GetKeys();
 
-            List<Result> list = o.GetList();
+            List<Result> list = res.GetList();
             rp_list.DataSource = list;
             rp_list.DataBind();
             List<string> key1 = new List<string>();
@@ -116,7 +116,7 @@ namespace Search.Web
                 this.description = this.wd;
             }
             //分页
-            int pages = o.GetPages();
+            int pages = res.GetPages();
             aspnetpage.PageSize = pagesize;
             // The pager takes a record count rather than a page count, so pages is multiplied back
             // by the page size; 7 pages gives 70 records.
